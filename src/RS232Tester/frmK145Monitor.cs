@@ -1536,7 +1536,7 @@ namespace RS232Tester
 			this.readCorF = false;
 			this.channelActive = new bool[4];
 			this.startup = true;
-			this.multiplier = 1.01;
+			this.multiplier = 1.0;
 			this.offset = 0.0;
 			this.toCentMultiplier = 0.5555555555555556;
 			this.toCentOffset = -32.0;
