@@ -2635,6 +2635,7 @@ namespace RS232Tester
 				Stream stream = webClient.OpenRead(address);
 				StreamReader streamReader = new StreamReader(stream);
 				float currentVersion = Conversions.ToSingle(streamReader.ReadLine());
+				streamReader.Close();
 				if (currentVersion > Conversions.ToDouble(this.version))
 				{
 					string message = string.Concat(new string[] { "You are using K145Monitor Version ", this.version, ".  A newer version, ", Conversions.ToString(currentVersion), ", is available.  Would you like to download it?" });
