@@ -1,7 +1,7 @@
 using System;
-using System.Collections;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Threading;
@@ -53,24 +53,20 @@ namespace RS232Tester.Tests
 			form.cmdConnectDisconnect.PerformClick();
 		}
 
-		// Answers the next modal window that has the named button: fill, then click.
+		// Answers the next window that opens over the form: fill, then click the named button
+		// (or its first button, so that a wrong window fails the test instead of blocking it).
 		public static void Answer(string button, Action<Form> fill)
 		{
 			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
 			timer.Tick += delegate
 			{
-				foreach (Form open in new ArrayList(Application.OpenForms))
+				Form box = Application.OpenForms.OfType<Form>().FirstOrDefault(open => !(open is frmK145Monitor) && open.Controls.OfType<Button>().Any());
+				if (box != null)
 				{
-					foreach (Control control in open.Controls)
-					{
-						if (control is Button && control.Text == button)
-						{
-							timer.Dispose();
-							fill(open);
-							((Button)control).PerformClick();
-							return;
-						}
-					}
+					timer.Dispose();
+					fill(box);
+					Button[] buttons = box.Controls.OfType<Button>().ToArray();
+					(buttons.FirstOrDefault(candidate => candidate.Text == button) ?? buttons[0]).PerformClick();
 				}
 			};
 			timer.Start();
