@@ -2184,9 +2184,9 @@ namespace RS232Tester
 						else
 						{
 							this.channel = ByteType.FromString(this.cummulator.Substring(1, 1));
-							this.highestActiveChannel = Math.Max(this.highestActiveChannel, this.channel);
 							int index = checked(this.channel - 1);
 							this.temperature[index] = this.multiplier * this.toCentMultiplier * (Conversions.ToDouble(this.cummulator.Substring(3, this.cummulator.Length - 4)) + this.toCentOffset) + this.offset;
+							this.highestActiveChannel = Math.Max(this.highestActiveChannel, this.channel);
 							this.lowTemp[index] = Math.Min(this.lowTemp[index], this.temperature[index]);
 							this.highTemp[index] = Math.Max(this.highTemp[index], this.temperature[index]);
 							this.cummulator = "";
@@ -2286,6 +2286,12 @@ namespace RS232Tester
 			catch (Exception exception1)
 			{
 				ProjectData.SetProjectError(exception1);
+				this.cummulator = "";
+				string message = string.Concat("\r\nAn error has occurred: ", exception1.Message);
+				if (!this.txtScrollOutput.Text.EndsWith(message))
+				{
+					this.txtScrollOutput.Text = string.Concat(this.txtScrollOutput.Text, message);
+				}
 				ProjectData.ClearProjectError();
 			}
 		}

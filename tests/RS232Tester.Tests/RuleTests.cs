@@ -69,5 +69,22 @@ namespace RS232Tester.Tests
 				Assert.EndsWith("\t22.00\t\t\t", form.txtScrollOutput.Text);
 			}
 		}
+
+		[Fact]
+		public void AFaultyIntervalOrRecordIsNotedInTheLogAndReadingGoesOn()
+		{
+			using (Pty port = new Pty())
+			using (frmK145Monitor form = Harness.OpenForm())
+			{
+				form.txtAveragingInterval.Text = "x";
+				Harness.Connect(form);
+				port.Send("R V1.1 C\r1 0020.00\r\n");
+				Harness.Until(() => form.txtScrollOutput.Text.Contains("\r\nAn error has occurred: "), "a note of the interval");
+				Assert.Equal(new[] { "20.00", "" }, new[] { form.TxtTemp1.Text, form.txtAver1.Text });
+				form.txtAveragingInterval.Text = "0";
+				port.Send("\r9 0099.00\r\n\r1 0021.00\r\n");
+				Harness.Until(() => form.txtScrollOutput.Text.EndsWith("\t20.50\t\t\t"), "the mean of both good records");
+			}
+		}
 	}
 }
