@@ -2415,8 +2415,18 @@ namespace RS232Tester
 			}
 			if (Operators.CompareString(this.cmdConnectDisconnect.Text, "Connect", false) == 0)
 			{
+				try
+				{
+					this.comK145.Open(this.usePort, 2400, 8, Rs232.DataParity.Parity_None, Rs232.DataStopBit.StopBit_1, 262144);
+				}
+				catch (Exception exception1)
+				{
+					ProjectData.SetProjectError(exception1);
+					MessageBox.Show(string.Concat("An error has occurred: ", exception1.Message), "Unable to open port", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly);
+					ProjectData.ClearProjectError();
+					return;
+				}
 				this.cmdConnectDisconnect.Text = "Disconnect";
-				this.comK145.Open(this.usePort, 2400, 8, Rs232.DataParity.Parity_None, Rs232.DataStopBit.StopBit_1, 262144);
 				this.comK145.Dtr = true;
 				this.tmrRead.Enabled = true;
 				this.highestActiveChannel = 0;

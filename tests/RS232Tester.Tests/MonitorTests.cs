@@ -53,6 +53,23 @@ namespace RS232Tester.Tests
 		}
 
 		[Fact]
+		public void ConnectToAPortThatIsGoneSaysSoAndStaysDisconnected()
+		{
+			using (frmK145Monitor form = Harness.OpenForm())
+			{
+				string title = null;
+				Harness.Answer("OK", box => title = box.Text);
+				Harness.Connect(form);
+				Assert.Equal(new[] { "Unable to open port", "Connect" }, new[] { title, form.cmdConnectDisconnect.Text });
+				using (new Kit("21.5"))
+				{
+					form.cmdConnectDisconnect.PerformClick();
+					Harness.Until(() => form.TxtTemp1.Text == "21.50", "a reading once the port is back");
+				}
+			}
+		}
+
+		[Fact]
 		public void UnitsConvertShownValuesBothWaysAndRestartTheAccumulators()
 		{
 			using (new Kit("21.5"))
