@@ -2473,6 +2473,10 @@ namespace RS232Tester
 
 		private void radCentigrade_Click(object sender, EventArgs e)
 		{
+			if (this.multiplier == 1)
+			{
+				return;
+			}
 			if (Operators.CompareString(this.txtAver1.Text, "", false) != 0)
 			{
 				this.txtAver1.Text = string.Format("{0:f2}", (Conversions.ToDouble(this.txtAver1.Text) - this.offset) / this.multiplier);
@@ -2538,6 +2542,10 @@ namespace RS232Tester
 
 		private void radFarenheit_Click(object sender, EventArgs e)
 		{
+			if (this.multiplier == 1.8)
+			{
+				return;
+			}
 			this.multiplier = 1.8;
 			this.offset = 32;
 			if (Operators.CompareString(this.txtAver1.Text, "", false) != 0)
