@@ -2657,9 +2657,11 @@ namespace RS232Tester
 				string address = "http://k145monitor.example/CurrentVersion.txt";
 				WebClient webClient = new WebClient();
 				Stream stream = webClient.OpenRead(address);
-				StreamReader streamReader = new StreamReader(stream);
-				float currentVersion = Conversions.ToSingle(streamReader.ReadLine());
-				streamReader.Close();
+				float currentVersion;
+				using (StreamReader streamReader = new StreamReader(stream))
+				{
+					currentVersion = Conversions.ToSingle(streamReader.ReadLine());
+				}
 				if (currentVersion > Conversions.ToDouble(this.version))
 				{
 					string message = string.Concat(new string[] { "You are using K145Monitor Version ", this.version, ".  A newer version, ", Conversions.ToString(currentVersion), ", is available.  Would you like to download it?" });
