@@ -1635,13 +1635,9 @@ namespace RS232Tester
 			this.grpUnits.SuspendLayout();
 			this.GroupBox2.SuspendLayout();
 			this.SuspendLayout();
-			Menu.MenuItemCollection menuItems = this.MainMenu1.MenuItems;
-			MenuItem[] menFile = new MenuItem[] { this.menFile, this.menSelectPort, this.menHelp };
-			menuItems.AddRange(menFile);
+			this.MainMenu1.MenuItems.AddRange(new MenuItem[] { this.menFile, this.menSelectPort, this.menHelp });
 			this.menFile.Index = 0;
-			Menu.MenuItemCollection menuItemCollections = this.menFile.MenuItems;
-			MenuItem[] menuItemArray = new MenuItem[] { this.menFileRecord, this.MenuItem4, this.menFileExit };
-			menuItemCollections.AddRange(menuItemArray);
+			this.menFile.MenuItems.AddRange(new MenuItem[] { this.menFileRecord, this.MenuItem4, this.menFileExit });
 			this.menFile.Text = "&File";
 			this.menFileRecord.Index = 0;
 			this.menFileRecord.Text = "Start Recording";
@@ -1650,9 +1646,7 @@ namespace RS232Tester
 			this.menFileExit.Index = 2;
 			this.menFileExit.Text = "E&xit";
 			this.menSelectPort.Index = 1;
-			Menu.MenuItemCollection menuItems1 = this.menSelectPort.MenuItems;
-			MenuItem[] menSelectPort1 = new MenuItem[] { this.menSelectPort1, this.menSelectPort2, this.menSelectPort3, this.menSelectPort4, this.menSelectPort5, this.menSelectPort6 };
-			menuItems1.AddRange(menSelectPort1);
+			this.menSelectPort.MenuItems.AddRange(new MenuItem[] { this.menSelectPort1, this.menSelectPort2, this.menSelectPort3, this.menSelectPort4, this.menSelectPort5, this.menSelectPort6 });
 			this.menSelectPort.Text = "Select Port";
 			this.menSelectPort1.Index = 0;
 			this.menSelectPort1.Text = "COM1:";
@@ -1663,9 +1657,7 @@ namespace RS232Tester
 			this.menSelectPort4.Index = 3;
 			this.menSelectPort4.Text = "COM4:";
 			this.menHelp.Index = 2;
-			Menu.MenuItemCollection menuItemCollections1 = this.menHelp.MenuItems;
-			MenuItem[] menHelpVersion = new MenuItem[] { this.menHelpVersion, this.menHelpAbout, this.menHelpCheckForUpdates, this.menHelpK145MonitorWebsite };
-			menuItemCollections1.AddRange(menHelpVersion);
+			this.menHelp.MenuItems.AddRange(new MenuItem[] { this.menHelpVersion, this.menHelpAbout, this.menHelpCheckForUpdates, this.menHelpK145MonitorWebsite });
 			this.menHelp.Text = "Help";
 			this.menHelpVersion.Index = 0;
 			this.menHelpVersion.Text = "";
