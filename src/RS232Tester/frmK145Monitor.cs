@@ -2060,9 +2060,9 @@ namespace RS232Tester
 			this.menHelpVersion.Enabled = false;
 			this.standardFont = this.txtAveragingInterval.Font;
 			this.txtScrollOutput.Text = "                     K145 Temperature Monitor\r\n\r\nAscertain K145 is connected to appropriate RS232 port prior to establishing connection. If using a USB to serial converter, it is essential converter is connected before program is launched (ports are scanned only at startup... in other words, if you are reading this message and have not yet plugged in the converter, exit the program, plug in the converter, and start the program again).\r\n\r\nThe user assumes responsibility for any and all damage resulting from the use or misuse of this software.";
-			this.txtScrollOutput.SelectionStart = checked(this.txtScrollOutput.Text.Length);
-			this.radCentigrade.Text = StringType.FromChar(Strings.Chr(176)).ToString() + "C";
-			this.radFarenheit.Text = StringType.FromChar(Strings.Chr(176)).ToString() + "F";
+			this.txtScrollOutput.SelectionStart = this.txtScrollOutput.Text.Length;
+			this.radCentigrade.Text = StringType.FromChar(Strings.Chr(176)) + "C";
+			this.radFarenheit.Text = StringType.FromChar(Strings.Chr(176)) + "F";
 			this.timerStart = 0;
 			byte num = 0;
 			do
@@ -2073,7 +2073,7 @@ namespace RS232Tester
 				this.totalReads = 0;
 				this.counter[num] = 0;
 				this.channelActive[num] = false;
-				num = checked((byte)unchecked(num + 1));
+				num++;
 			}
 			while (num <= 3);
 			try
@@ -2154,13 +2154,13 @@ namespace RS232Tester
 				this.menSelectPort6.Visible = false;
 				ProjectData.ClearProjectError();
 			}
-			this.startTick = (double)DateTime.Now.Ticks;
+			this.startTick = DateTime.Now.Ticks;
 			this.startTime = DateTime.Now;
 		}
 
 		private void tmrRead_Tick(object sender, EventArgs e)
 		{
-			this.now = (double)DateTime.Now.Ticks;
+			this.now = DateTime.Now.Ticks;
 			this.lblCurrentTime.Text = StringType.FromDate(this.startTime.AddTicks(checked((long)Math.Round(this.now - this.startTick))));
 			try
 			{
@@ -2224,19 +2224,19 @@ namespace RS232Tester
 							{
 								if (this.counter[0] > 0)
 								{
-									this.txtAver1.Text = string.Format("{0:f2}", this.sumTemperature[0] / (double)this.counter[0]);
+									this.txtAver1.Text = string.Format("{0:f2}", this.sumTemperature[0] / this.counter[0]);
 								}
 								if (this.counter[1] > 0)
 								{
-									this.txtAver2.Text = string.Format("{0:f2}", this.sumTemperature[1] / (double)this.counter[1]);
+									this.txtAver2.Text = string.Format("{0:f2}", this.sumTemperature[1] / this.counter[1]);
 								}
 								if (this.counter[2] > 0)
 								{
-									this.txtAver3.Text = string.Format("{0:f2}", this.sumTemperature[2] / (double)this.counter[2]);
+									this.txtAver3.Text = string.Format("{0:f2}", this.sumTemperature[2] / this.counter[2]);
 								}
 								if (this.counter[3] > 0)
 								{
-									this.txtAver4.Text = string.Format("{0:f2}", this.sumTemperature[3] / (double)this.counter[3]);
+									this.txtAver4.Text = string.Format("{0:f2}", this.sumTemperature[3] / this.counter[3]);
 								}
 								this.txtScrollOutput.Text = string.Concat(this.txtScrollOutput.Text, "\r\n", StringType.FromDate(this.startTime.AddTicks(checked((long)Math.Round((this.now + this.timerStart) / 2.0 - this.startTick)))));
 								int num = 0;
@@ -2244,7 +2244,7 @@ namespace RS232Tester
 								{
 									if (this.counter[num] > 0)
 									{
-										this.txtScrollOutput.Text = string.Concat(this.txtScrollOutput.Text, "\t", string.Format("{0:f2}", this.sumTemperature[num] / (double)this.counter[num]));
+										this.txtScrollOutput.Text = string.Concat(this.txtScrollOutput.Text, "\t", string.Format("{0:f2}", this.sumTemperature[num] / this.counter[num]));
 										this.counter[num] = 0;
 										this.sumTemperature[num] = 0;
 									}
@@ -2425,7 +2425,7 @@ namespace RS232Tester
 				this.readCorF = false;
 				this.totalReads = 0;
 				this.lblVersion.Text = "";
-				this.timerStart = (double)DateTime.Now.Ticks;
+				this.timerStart = DateTime.Now.Ticks;
 				this.cummulator = "";
 			}
 			else
@@ -2526,7 +2526,7 @@ namespace RS232Tester
 				this.highTemp[num] = -999;
 				this.counter[num] = 0;
 				this.sumTemperature[num] = 0;
-				num = checked((byte)unchecked(num + 1));
+				num++;
 			}
 			while (num <= 3);
 			this.timerStart = this.now;
@@ -2595,7 +2595,7 @@ namespace RS232Tester
 				this.highTemp[num] = -999;
 				this.counter[num] = 0;
 				this.sumTemperature[num] = 0;
-				num = checked((byte)unchecked(num + 1));
+				num++;
 			}
 			while (num <= 3);
 			this.timerStart = this.now;
