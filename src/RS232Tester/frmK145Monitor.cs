@@ -2220,7 +2220,7 @@ namespace RS232Tester
 									this.counter[3] = checked(this.counter[3] + 1);
 									break;
 							}
-							if (this.channel == this.highestActiveChannel & (this.now - this.timerStart) / 10000000.0 >= Conversions.ToDouble(this.txtAveragingInterval.Text))
+							if (this.channel == this.highestActiveChannel & (this.now - this.timerStart) / TimeSpan.TicksPerSecond >= Conversions.ToDouble(this.txtAveragingInterval.Text))
 							{
 								if (this.counter[0] > 0)
 								{
