@@ -1531,7 +1531,7 @@ namespace RS232Tester
 
 		public frmK145Monitor()
 		{
-			base.Load += new EventHandler(this.Form1_Load);
+			base.Load += new EventHandler(this.frmK145Monitor_Load);
 			this.comK145 = new Rs232();
 			this.readCorF = false;
 			this.channelActive = new bool[4];
@@ -2052,7 +2052,7 @@ namespace RS232Tester
 			this.ResumeLayout(false);
 		}
 
-		private void Form1_Load(object sender, EventArgs e)
+		private void frmK145Monitor_Load(object sender, EventArgs e)
 		{
 			this.cmdClear.Enabled = false;
 			this.menHelpVersion.Text = string.Concat("Version: ", this.version);
